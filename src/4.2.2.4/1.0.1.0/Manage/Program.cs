@@ -7,7 +7,7 @@ namespace Tool.Manage
     {
         static void Main(string[] args)
         {
-            var d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "\\";
+            var d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + System.IO.Path.DirectorySeparatorChar;
             if (args != null && args.Length > 0)
             {
                 var s = args[0];

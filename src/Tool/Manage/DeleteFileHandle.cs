@@ -8,61 +8,61 @@ namespace Tool.Manage
 {
     class DeleteFileHandle
     {
-        internal static void DeleteFile(string rt, string fs)
+        internal static void DeleteFile(string baseDirectory, string files)
         {
-            if (string.IsNullOrWhiteSpace(fs))
+            if (string.IsNullOrWhiteSpace(files))
             {
                 return;
             }
-            List<string> ssc = fs.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(p => rt + p).ToList();
+            List<string> paths = files.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(p => baseDirectory + p).ToList();
 
             for (var i = 0; i < 10; i++)
             {
-                ssc = DeleteFileNext(ssc);
-                if (ssc.Count == 0)
+                paths = DeleteFileNext(paths);
+                if (paths.Count == 0)
                 {
                     break;
                 }
                 Thread.Sleep(500);
             }
 
-            if (ssc.Count > 0)
+            if (paths.Count > 0)
             {
                 Console.ForegroundColor = ConsoleColor.Red;
                 Console.WriteLine("以下删除失败，请手动删除文件");
-                foreach (var t in ssc)
+                foreach (var path in paths)
                 {
-                    Console.WriteLine(t);
+                    Console.WriteLine(path);
                 }
                 Console.ReadKey();
             }
         }
 
-        private static List<string> DeleteFileNext(List<string> fs)
+        private static List<string> DeleteFileNext(List<string> paths)
         {
-            var d = new List<string>();
-            if (fs.Count > 0)
+            var remaining = new List<string>();
+            if (paths.Count > 0)
             {
-                foreach (var f in fs)
+                foreach (var path in paths)
                 {
                     try
                     {
-                        if (File.Exists(f))
+                        if (File.Exists(path))
                         {
-                            File.Delete(f);
+                            File.Delete(path);
                         }
                     }
                     catch (Exception)
                     {
 
                     }
-                    if (File.Exists(f))
+                    if (File.Exists(path))
                     {
-                        d.Add(f);
+                        remaining.Add(path);
                     }
                 }
             }
-            return d;
+            return remaining;
         }
     }
 }

@@ -7,21 +7,21 @@ namespace Tool.Manage
     {
         static void Main(string[] args)
         {
-            var d = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + System.IO.Path.DirectorySeparatorChar;
+            var baseDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + System.IO.Path.DirectorySeparatorChar;
             if (args != null && args.Length > 0)
             {
-                var s = args[0];
-                if (!string.IsNullOrWhiteSpace(s))
+                var arg = args[0];
+                if (!string.IsNullOrWhiteSpace(arg))
                 {
-                    var toolStr = s.Split('|').ToList();
-                    if (toolStr.Count > 1 && string.Equals(toolStr[1], "DeleteFile", StringComparison.OrdinalIgnoreCase) && toolStr.Count > 2)
+                    var parts = arg.Split('|').ToList();
+                    if (parts.Count > 1 && string.Equals(parts[1], "DeleteFile", StringComparison.OrdinalIgnoreCase) && parts.Count > 2)
                     {
-                        var fsStr = toolStr[2];
-                        DeleteFileHandle.DeleteFile(d, fsStr);
+                        var fsStr = parts[2];
+                        DeleteFileHandle.DeleteFile(baseDirectory, fsStr);
                     }
-                    if (toolStr.Count > 0 && !string.IsNullOrWhiteSpace(toolStr[0]))
+                    if (parts.Count > 0 && !string.IsNullOrWhiteSpace(parts[0]))
                     {
-                        System.Diagnostics.Process.Start(d + toolStr[0]);
+                        System.Diagnostics.Process.Start(baseDirectory + parts[0]);
                     }
                 }
             }

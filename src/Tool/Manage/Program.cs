@@ -16,8 +16,7 @@ namespace Tool.Manage
                     var parts = arg.Split('|').ToList();
                     if (parts.Count > 1 && string.Equals(parts[1], "DeleteFile", StringComparison.OrdinalIgnoreCase) && parts.Count > 2)
                     {
-                        var fsStr = parts[2];
-                        DeleteFileHandle.DeleteFile(baseDirectory, fsStr);
+                        DeleteFileHandle.DeleteFile(baseDirectory, parts[2]);
                     }
                     if (parts.Count > 0 && !string.IsNullOrWhiteSpace(parts[0]))
                     {
